@@ -2,14 +2,11 @@ using System;
 using System.Globalization;
 using UnityEngine;
 
-/// <summary>
-/// The host's part: loads "MainMenu", then turns typed lines into taps and waiting and prints
-/// what the screen shows after each.
-/// </summary>
+// The host's part: loads "MainMenu", then turns typed lines into taps and waiting and prints what
+// the screen shows after each.
 public static class Program
 {
     public const float FrameTime = 0.02f;
-    private const string Usage = "usage: tap X Y | wait S";
 
     public static void Main()
     {
@@ -21,13 +18,11 @@ public static class Program
         while ((line = Console.ReadLine()) != null)
         {
             if (Run(line)) { Print(); }
-            else { Console.WriteLine(Usage); }
+            else { Console.WriteLine("usage: tap X Y | wait S"); }
         }
     }
 
-    /// <summary>
-    /// Runs one command; false, with nothing changed, when the line can't be read.
-    /// </summary>
+    // Runs one command; false, with nothing changed, when the line can't be read.
     public static bool Run(string line)
     {
         string[] words = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);

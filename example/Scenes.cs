@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// The host's part of loading a scene: builds in code the objects of the three scenes the scripts
-/// load. Sprites and sounds are blank placeholders that carry a name.
-/// </summary>
+// The host's part of loading a scene: builds in code the objects of the three scenes the scripts
+// load. Sprites and sounds are blank placeholders that carry a name.
 public static class Scenes
 {
     public static void Register()
@@ -67,8 +65,7 @@ public static class Scenes
         spawner.missSound = new AudioClip("miss");
         spawner.spawnSound = new AudioClip("spawn");
 
-        GameObject sparker = new GameObject("Sparker");
-        sparker.transform.position = new Vector3(0, -4, 0);
+        GameObject sparker = Make("Sparker", 0, -4, null);
         sparker.AddComponent<Animator>();
         Spark spark = sparker.AddComponent<Spark>();
         spark.smallSpark = SparkPrefab("SmallSpark", "spark_small");

@@ -1,5 +1,6 @@
 // A plain stand-in for the Unity engine, written from what the scripts in src/ call.
-// There is no renderer, physics or sound device: sprites and clips are placeholders that carry a name.
+// There is no renderer, physics or sound device: sprites and clips are placeholders that carry a
+// name.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -30,9 +31,7 @@ namespace UnityEngine
         public Color color = Color.white;
     }
 
-    /// <summary>
-    /// Covers the 1x1 square centred on its object's position.
-    /// </summary>
+    // Covers the 1x1 square centred on its object's position.
     public class Collider2D : Component
     {
     }
@@ -63,9 +62,7 @@ namespace UnityEngine
 
     public class AudioSource : Component
     {
-        /// <summary>
-        /// The names of the clips played, in order.
-        /// </summary>
+        // The names of the clips played, in order.
         public static readonly List<string> played = new List<string>();
 
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position)

@@ -9,9 +9,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        /// <summary>
-        /// Every object of the current scene, prefabs (inactive objects) included.
-        /// </summary>
+        // Every object of the current scene, prefabs (inactive objects) included.
         public static readonly List<GameObject> sceneObjects = new List<GameObject>();
         // Each object that Destroy was called on, with the game time when it goes.
         internal static readonly List<KeyValuePair<GameObject, float>> destroyTimes = new List<KeyValuePair<GameObject, float>>();
@@ -37,10 +35,8 @@ namespace UnityEngine
             Send(new List<GameObject>(sceneObjects), "OnLevelWasLoaded");
         }
 
-        /// <summary>
-        /// Runs one frame: Start for behaviours not yet started, then Update, then the timed
-        /// Destroys that are due and a pending LoadLevel. Objects made during it start next frame.
-        /// </summary>
+        // Runs one frame: Start for behaviours not yet started, then Update, then the timed
+        // Destroys that are due and a pending LoadLevel. Objects made during it start next frame.
         public static void Frame(float deltaTime, Touch[] touches)
         {
             Time.deltaTime = deltaTime;
@@ -129,9 +125,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// Ints kept by key; Save writes them to a plain text file that the first read loads back.
-    /// </summary>
+    // Ints kept by key; Save writes them to a plain text file that the first read loads back.
     public static class PlayerPrefs
     {
         public static string path = "PlayerPrefs.txt";

@@ -80,9 +80,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// Keeps its place and turn relative to its parent, so a child moves and turns with it.
-    /// </summary>
+    // Keeps its place and turn relative to its parent, so a child moves and turns with it.
     public class Transform : Component
     {
         private Vector3 localPosition;

@@ -56,9 +56,7 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>
-    /// A unit quaternion; angles are in degrees.
-    /// </summary>
+    // A unit quaternion; angles are in degrees.
     public struct Quaternion
     {
         public static readonly Quaternion identity = new Quaternion(0, 0, 0, 1);
