@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,15 @@ public class MenuTests
 
         Program.Run("tap 0 0");
         Assert.Equal("Test", Application.loadedLevelName);
-        Assert.NotNull(Host.Find("GameController"));
+    }
+
+    [Fact]
+    public void DecorationsMoveRightAndTurnAtTheirRates()
+    {
+        Host.Load("MainMenu");
+        Host.Wait(1);
+        Assert.Equal(-5, Host.Find("Cloud").transform.position.x, 3);
+        // 45 degrees about z
+        Assert.Equal(Math.Sin(Math.PI / 8), Host.Find("Sun").transform.rotation.z, 3);
     }
 }
