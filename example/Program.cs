@@ -6,7 +6,7 @@ using UnityEngine;
 // the screen shows after each.
 public static class Program
 {
-    public const float FrameTime = 0.02f;
+    private const float FrameTime = 0.02f;
 
     public static void Main()
     {
