@@ -8,15 +8,13 @@ public class ScoreLoader : MonoBehaviour
   public GameObject highScoreNumberDisplay;
   public GameObject yourScoreNumberDisplay;
 
-  // Methods
-
   private void UpdateScore(GameObject o, string key)
   {
-    NumberDisplay aNumberDisplay = o.GetComponent<NumberDisplay>();
+    NumberDisplay numberDisplay = o.GetComponent<NumberDisplay>();
     // The Unity object check skips objects that have no NumberDisplay.
-    if ((bool)(Object)aNumberDisplay)
+    if (numberDisplay)
     {
-      aNumberDisplay.NumberToDisplay = GetInteger(key);
+      numberDisplay.NumberToDisplay = GetInteger(key);
     }
   }
 
@@ -45,7 +43,7 @@ public class ScoreLoader : MonoBehaviour
     }
     else
     {
-          result = 0;
+      result = 0;
     }
 
     return result;
