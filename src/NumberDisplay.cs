@@ -69,7 +69,7 @@ public class NumberDisplay : MonoBehaviour
             GameObject sprite = (GameObject)Instantiate(spriteDisplay, transform.position, Quaternion.identity);
             // Subtracting '0' turns the character into its digit; a negative value would hit '-'
             // and fall outside the array.
-            sprite.transform.GetComponent<SpriteRenderer>().sprite = numbers[(int)(stringNumber[i]-'0')];
+            sprite.transform.GetComponent<SpriteRenderer>().sprite = numbers[stringNumber[i]-'0'];
             Vector3 position = sprite.transform.position;
             // Digits sit half a unit apart, so 123 spans x, x+0.5 and x+1.0.
             position.x += i*0.5f;
