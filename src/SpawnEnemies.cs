@@ -184,16 +184,16 @@ public class SpawnEnemies : MonoBehaviour
 
         if (difficulty == 0)
         {
-            int neg;
+            int neighbour;
             int pos;
             pos = Random.Range(0, spawnLocations.Count);
             // Picks two neighbouring spawn points; with one point both indices can match or go out
             // of range.
-            neg = pos + 1;
-            if (neg >= spawnLocations.Count) { neg = pos - 1; }
+            neighbour = pos + 1;
+            if (neighbour >= spawnLocations.Count) { neighbour = pos - 1; }
 
             SpawnCharacter(Enemy, spawnLocations[pos]);
-            SpawnCharacter(Enemy, spawnLocations[neg]);
+            SpawnCharacter(Enemy, spawnLocations[neighbour]);
             numEnemies = 2;
         }
         else
